@@ -39,6 +39,7 @@ public class GameMainCtrl : MonoBehaviour {
 	void Start () {
 
 		ConstTable.PlayNum++;//プレイ回数数え上げ　転薦用
+		PlayerPrefs.SetInt("PlayNum", ConstTable.PlayNum);
 		TrofiData.Instance.GetTrofi(8);//主人公を操作した
 		TrofiData.Instance.GetTrofi(0);//10プレイ
 		TrofiData.Instance.GetTrofi(1);//30プレイ

@@ -73,6 +73,11 @@ public class SceneController : MonoBehaviour
         }
     }
 
+    public void ChangeScene(ConstTable.SceneType sceneType)
+    {
+        ChangeScene((int)sceneType);
+    }
+
     /// <summary>
     /// Fades to opaque in 0.5 s and waits 0.6 s so the old scene is hidden before Destroy, then
     /// fades back while the new scene appears. ChangeFlg clears 0.6 s later, after that fade ends.
