@@ -55,25 +55,31 @@ public abstract class Playing : IDisposable
 		}
 	}
 
-	// Steers the hero onto the waiting ally, keeping off the walls and the party.
+	// Steers the hero onto the waiting ally.
 	protected void Recruit () {
 		int score = GameMainCtrl.getCharacterCount;
 		for (int steps = 0; GameMainCtrl.getCharacterCount == score; steps++) {
 			Assert.True(steps < 300 && !ConstTable.GameOver, "the hero could not reach the ally");
-			CharacterMove hero = Main.mCharacter, ally = Main.ListCharacter;
-			int best = 0, bestDistance = int.MaxValue;
-			for (int type = 1; type <= 4; type++) {
-				int x = hero.PositionX + (type == 1 ? 1 : type == 2 ? -1 : 0);
-				int y = hero.PositionY + (type == 3 ? 1 : type == 4 ? -1 : 0);
-				int distance = Math.Abs(ally.PositionX - x) + Math.Abs(ally.PositionY - y);
-				if (hero.typed == Reverse[type] || distance >= bestDistance || Blocked(x, y)) {
-					continue;
-				}
-				best = type;
-				bestDistance = distance;
-			}
-			Step(best);
+			StepToward(Main.ListCharacter.PositionX, Main.ListCharacter.PositionY);
 		}
+	}
+
+	// One step toward a cell, keeping off the walls and the party.
+	protected void StepToward (int toX, int toY) {
+		CharacterMove hero = Main.mCharacter;
+		int best = 0, bestDistance = int.MaxValue;
+		for (int type = 1; type <= 4; type++) {
+			int x = hero.PositionX + (type == 1 ? 1 : type == 2 ? -1 : 0);
+			int y = hero.PositionY + (type == 3 ? 1 : type == 4 ? -1 : 0);
+			int distance = Math.Abs(toX - x) + Math.Abs(toY - y);
+			if (hero.typed == Reverse[type] || distance >= bestDistance || Blocked(x, y)) {
+				continue;
+			}
+			best = type;
+			bestDistance = distance;
+		}
+		Assert.True(best > 0, "the hero is shut in");
+		Step(best);
 	}
 
 	static bool Blocked (int x, int y) {
