@@ -24,13 +24,14 @@ public abstract class Playing : IDisposable
 		Console.SetOut(console);
 	}
 
-	// What the game printed while the commands ran.
+	// What the game printed since the last call, the commands' run included.
 	protected string Run (params string[] commands) {
-		output.GetStringBuilder().Clear();
 		foreach (string command in commands) {
 			GameHost.Command(command);
 		}
-		return output.ToString();
+		string printed = output.ToString();
+		output.GetStringBuilder().Clear();
+		return printed;
 	}
 
 	protected static GameMainCtrl Main {
