@@ -231,7 +231,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, UpArrow, DownArrow, RightArrow, LeftArrow }
+    public enum KeyCode { Escape, UpArrow, DownArrow, RightArrow, LeftArrow }
 
     public static class Input
     {
