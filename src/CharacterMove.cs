@@ -29,7 +29,7 @@ public class CharacterMove : MonoBehaviour {
 		//主人公かどうかの設定
 		mAnimatinonCtrl.characterType = type;
 		this.moveType = type;
-		type = 0;
+		this.type = 0;
 		this.typed = 0;
 		this.movePosX = 0;
 		this.movePosY = 0;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class GameOver : MonoBehaviour {
 
@@ -57,18 +58,9 @@ public class GameOver : MonoBehaviour {
 				else if(hit.transform.name == "Twitter")
 					{
 					TrofiData.Instance.GetTrofi(2);//つぶやいた
+					System.IO.File.Delete(imagePath);
 					Application.CaptureScreenshot("image.png");
-					if(Application.systemLanguage.ToString()
-					       == "Japanese")
-						{
-					SocialConector.PostMessage(SocialConector.ServiceType.TWITTER,"#SnakeRpg\r\n冒険者一行にて"+GameMainCtrl.getCharacterCount+"スコアを獲得しました。",
-					                           "https://play.google.com/store/apps/details?id=jp.ellanix.SnakeRpg",imagePath);
-						}
-					   else
-					   	{
-					SocialConector.PostMessage(SocialConector.ServiceType.TWITTER,GameMainCtrl.getCharacterCount+"scores were recorded by the [#SnakeRpg]",
-					                           "https://play.google.com/store/apps/details?id=jp.ellanix.SnakeRpg",imagePath);
-					   	}
+					StartCoroutine(PostMessage());
 					}
 				else if (hit.transform.name == "Games")
 					{
@@ -83,5 +75,23 @@ public class GameOver : MonoBehaviour {
 				}
 			}
 
+	}
+
+	// The screenshot is written at the end of the frame, so the post waits for the new file.
+	private IEnumerator PostMessage () {
+		while(!System.IO.File.Exists(imagePath)) {
+			yield return null;
+			}
+		if(Application.systemLanguage.ToString()
+		       == "Japanese")
+			{
+		SocialConector.PostMessage(SocialConector.ServiceType.TWITTER,"#SnakeRpg\r\n冒険者一行にて"+GameMainCtrl.getCharacterCount+"スコアを獲得しました。",
+		                           "https://play.google.com/store/apps/details?id=jp.ellanix.SnakeRpg",imagePath);
+			}
+		   else
+		   	{
+		SocialConector.PostMessage(SocialConector.ServiceType.TWITTER,GameMainCtrl.getCharacterCount+" scores were recorded by the [#SnakeRpg]",
+		                           "https://play.google.com/store/apps/details?id=jp.ellanix.SnakeRpg",imagePath);
+		   	}
 	}
 }

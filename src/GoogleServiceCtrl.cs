@@ -92,5 +92,6 @@ public class GoogleServiceCtrl : MonoBehaviour {
     public void LogOut()
     {
         ((PlayGamesPlatform)Social.Active).SignOut();
+        loginFlg = false;
     }
 }

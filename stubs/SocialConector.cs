@@ -1,4 +1,5 @@
-// Stand-in for the social share plugin: it prints the post it would send.
+// Stand-in for the social share plugin: it prints the post it would send, and says when the
+// image to attach is not there.
 using UnityEngine;
 
 public class SocialConector
@@ -7,6 +8,6 @@ public class SocialConector
 
     public static void PostMessage(ServiceType type, string message, string url, string imagePath)
     {
-        Debug.Log(type + " post: " + message + " " + url + " image " + imagePath);
+        Debug.Log(type + " post: " + message + " " + url + (System.IO.File.Exists(imagePath) ? " image " : " no image at ") + imagePath);
     }
 }

@@ -29,5 +29,7 @@ public class GoogleServiceTests : Playing
 		Assert.Contains("Play Games: shows leaderboard board", Run());
 		google.LogOut();
 		Assert.Contains("Play Games: signed out", Run());
+		google.ScoreSend(12, "board");
+		Assert.Contains("Play Games: signed in as the local player", Run());
 	}
 }

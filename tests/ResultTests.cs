@@ -14,8 +14,8 @@ public class ResultTests : Playing
 	public void ResultShowsTheScoresAndEachButtonDoesItsPart () {
 		StartGame();
 		Recruit();
-		int score = GameMainCtrl.getCharacterCount;
 		string result = EndGame();
+		int score = GameMainCtrl.getCharacterCount;
 		Assert.Contains("AppC: score " + score + " sent to leaderboard 1126", result);
 		Assert.Contains("ScoreText (0, 1) \"" + score + "\"", result);
 		Assert.Contains("BestScoreText (0, 0.3) \"" + score + "\" color 1 1 0 alpha 1", result);
@@ -23,9 +23,9 @@ public class ResultTests : Playing
 		Assert.NotEqual(result, Run("look"));
 		Assert.Equal(score, PlayerPrefs.GetInt("BestScore"));
 
-		string post = Run("tap Twitter");
+		string post = Run("tap Twitter", "wait 0.1");
 		Assert.Contains("screenshot saved as image.png", post);
-		Assert.Contains("TWITTER post: " + score + "scores were recorded by the", post);
+		Assert.Contains("TWITTER post: " + score + " scores were recorded by the", post);
 		Assert.Contains("https://play.google.com/store/apps/details?id=", post);
 		Assert.Contains(" image " + Application.persistentDataPath + "/image.png", post);
 		Assert.Equal(1, ConstTable.trofiState[2]);

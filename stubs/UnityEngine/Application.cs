@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Application, PlayerPrefs, Debug, Random and Social. What the
-// device would show (a web page, a screenshot) is printed; PlayerPrefs are kept in one file.
+// device would show (a web page) is printed; a screenshot is an empty file written at the frame's
+// end, as the device writes it later; PlayerPrefs are kept in one file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,7 +26,7 @@ namespace UnityEngine
         }
 
         public static void OpenURL(string url) { Debug.Log("browser opens " + url); }
-        public static void CaptureScreenshot(string filename) { Debug.Log("screenshot saved as " + filename); }
+        public static void CaptureScreenshot(string filename) { Engine.screenshots.Add(filename); }
         public static void Quit()
         {
             Debug.Log("the application quits");

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 
 namespace UnityEngine
@@ -14,6 +15,7 @@ namespace UnityEngine
         private static List<Routine> routines = new List<Routine>();
         private static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         private static int frame;
+        internal static List<string> screenshots = new List<string>();
 
         private class Routine
         {
@@ -66,6 +68,13 @@ namespace UnityEngine
                     Resume(r.owner, r.body);
                 }
             }
+            foreach (string name in screenshots)
+            {
+                Directory.CreateDirectory(Application.persistentDataPath);
+                File.WriteAllBytes(Path.Combine(Application.persistentDataPath, name), new byte[0]);
+                Debug.Log("screenshot saved as " + name);
+            }
+            screenshots.Clear();
             Input.mouseDown = Input.mouseUp = false;
             Input.keys.Clear();
         }
@@ -103,6 +112,7 @@ namespace UnityEngine
                 if (go.transform.parent == null) Object.Destroy(go);
             }
             routines.Clear();
+            screenshots.Clear();
             QuitCalled = false;
         }
 
