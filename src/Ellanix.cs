@@ -39,15 +39,15 @@ public class Ellanix : MonoBehaviour
     {
         if (EllanixText.color.a >= 1)
         {
-            // A missing Sponser key reads as 0 and leads to scene 5. Repeat calls made each frame
-            // are ignored while ChangeFlg is set.
+            // A missing Sponser key reads as 0 and leads to the sponsor scene. Repeat calls
+            // made each frame are ignored while ChangeFlg is set.
             if (sopnserNum == 0)
             {
-				SceneController.Instance.ChangeScene (5);
+				SceneController.Instance.ChangeScene (ConstTable.SceneType.SPONSOR);
             }
             else
             {
-                SceneController.Instance.ChangeScene(0);
+                SceneController.Instance.ChangeScene(ConstTable.SceneType.GAME_TITLE);
             }
         }
     }

@@ -53,7 +53,7 @@ public class SceneController : MonoBehaviour
         if (ChangeNo == -1)
         {
             Debug.Log("test");
-            ChangeScene(0);
+            ChangeScene(ConstTable.SceneType.GAME_TITLE);
         }
         else
         {
@@ -85,7 +85,7 @@ public class SceneController : MonoBehaviour
     private IEnumerator FeadIn(int sceneNumber)
     {
         ChangeFlg = true;
-        if (sceneNumber != 4)
+        if (sceneNumber != (int)ConstTable.SceneType.ELLANIX)
         {
             SoundManager.Instance.PlaySE(4);
         }
@@ -93,36 +93,35 @@ public class SceneController : MonoBehaviour
         yield return new WaitForSeconds(0.6f);
         Destroy(NowScene);
         iTween.FadeTo(FeadScreeen, iTween.Hash("a", 0, "time", 0.5f, "oncompletetarget", gameObject, "oncomplete", "ChangeSceneCtrl"));
-        // 4 Ellanix, 0 title, 1 main, 3 game over, 5 sponsor, 6 trophies. Any other number
-        // destroys the old scene and creates nothing.
-        switch (sceneNumber)
+        // Any other number destroys the old scene and creates nothing.
+        switch ((ConstTable.SceneType)sceneNumber)
         {
-            case 4:
+            case ConstTable.SceneType.ELLANIX:
                 NowScene = Instantiate(EllanixScene) as GameObject;
                 break;
 
-            case 0:
+            case ConstTable.SceneType.GAME_TITLE:
                 
                 NowScene = Instantiate(Gametitle) as GameObject;
                 SoundManager.Instance.PlayBGM (0);
                 break;
 
-            case 1:
+            case ConstTable.SceneType.GAME_MAIN:
                 NowScene = Instantiate(Gamemain) as GameObject;
                 SoundManager.Instance.PlayBGM (1);
                 break;
 
 
-            case 3:
+            case ConstTable.SceneType.GAME_RESULT:
                 NowScene = Instantiate(Gameover) as GameObject;
                  SoundManager.Instance.PlayBGM (2);
                 break;
 
-            case 5:
+            case ConstTable.SceneType.SPONSOR:
                 NowScene = Instantiate(SponsorScene) as GameObject;
                 break;
 
-            case 6:
+            case ConstTable.SceneType.GAME_TROFI:
                 NowScene = Instantiate(TrofiObj) as GameObject;
                 SoundManager.Instance.PlayBGM (3);
                 break;
