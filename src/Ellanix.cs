@@ -6,7 +6,7 @@ public class Ellanix : MonoBehaviour
     private float timing;
     public float time;
 	private GameFeatUnity _gamefeat;
-    private int sopnserNum;
+    private int sponsorNum;
 
     void Start()
     {
@@ -17,7 +17,7 @@ public class Ellanix : MonoBehaviour
         ConstTable.trofiState = new int[ConstTable.trofiTitle.Length];
         string TrofiData = PlayerPrefs.GetString("TrofiData", "0");
         ConstTable.PlayNum = PlayerPrefs.GetInt("PlayNum");
-        sopnserNum = PlayerPrefs.GetInt("Sponser", 0);
+        sponsorNum = PlayerPrefs.GetInt("Sponser", 0);
 		// Each saved entry must be an integer, and there can be no more entries than
 		// trofiTitle.Length, or int.Parse or the index throws. Missing entries stay 0.
 		string[] s = TrofiData.Split (','); 
@@ -41,7 +41,7 @@ public class Ellanix : MonoBehaviour
         {
             // A missing Sponser key reads as 0 and leads to the sponsor scene. Repeat calls
             // made each frame are ignored while ChangeFlg is set.
-            if (sopnserNum == 0)
+            if (sponsorNum == 0)
             {
 				SceneController.Instance.ChangeScene (ConstTable.SceneType.SPONSOR);
             }

@@ -243,10 +243,10 @@ public class GameMainCtrl : MonoBehaviour {
 			}
 		else
 			{
-			CharacterMove[] tmption = teamCharacter;
+			CharacterMove[] oldTeamCharacter = teamCharacter;
 			teamCharacter = new CharacterMove[getCharacterCount+1];
-		for(int i=0;i<tmption.Length;i++) {
-			teamCharacter[i] = tmption[i]; 
+		for(int i=0;i<oldTeamCharacter.Length;i++) {
+			teamCharacter[i] = oldTeamCharacter[i]; 
 				}
 		teamCharacter[getCharacterCount] = ListCharacter;
 			}
