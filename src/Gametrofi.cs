@@ -44,7 +44,7 @@ public class Gametrofi : MonoBehaviour {
 			obj = Instantiate(Trofi.gameObject) as GameObject;
 			obj.transform.parent = ListObj.transform;
 			//位置を計算
-			obj.transform.localPosition = new Vector3(-5f+(float)(i%3)*3.2f,1f-(float)(i/3)*0.7f,-1);
+			obj.transform.localPosition = new Vector3(-5f+(i%3)*3.2f,1f-(i/3)*0.7f,-1);
 		}
 	}
 	
